@@ -1,0 +1,87 @@
+namespace ValteRo.UI.Mvc.Controllers
+{
+	using System;
+	using System.Web;
+	using System.Web.Mvc;
+
+	using ValteRo.Application.Interfaces;
+	using ValteRo.Domain.Model.Entities;
+
+	/// <summary>
+	/// Default controller class
+	/// </summary>
+	[HandleError]
+	public class HomeController : ControllerBase
+	{
+		#region Fields
+
+		/// <summary>
+		/// Holds the service for the Customer # object
+		/// </summary>
+		private readonly ICustomerService _custService;
+
+		#endregion Fields
+
+		#region Constructor
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="HomeController" /> class.
+		/// </summary>
+		/// <param name="uowFactory">The UoW Factory</param>
+		/// <param name="custService">The Service used to build Customer # data.</param>
+		public HomeController(IUnitOfWorkFactory uowFactory, ICustomerService custService)
+			: base(uowFactory)
+		{
+			_custService = custService;
+		}
+
+		#endregion Constructor
+
+		/// <summary>
+		/// Gets the main index page.
+		/// </summary>
+		public ActionResult Index()
+		{
+			this.ViewData["Message"] = "Welcome to ValteRo, powered by ASP.NET MVC and db4o";
+
+			// Add a new customer and update last updated date
+			using (var uow = this.UnitOfWorkFactory.Create())
+			{
+				// The change to an existing customer and the insert of a new one are both
+				// persisted only by the commit below; leaving the using block without committing
+				// keeps neither.
+				Customer cust = _custService.GetBestCustomer();
+				if (cust != null)
+				{
+					cust.LastUpdatedOn = DateTime.Now;
+				}
+				else
+				{
+					// Seeds a fixed sample customer with CustomerID 1 when no best customer
+					// exists, so the list is not empty on first run.
+					cust = new Customer()
+					{
+						FirstName = "Jane",
+						LastName = "Sample",
+						CustomerID = 1
+					};
+					_custService.Add(cust);
+				}
+				uow.Commit();
+			}
+
+			// Get the current customers
+			this.ViewData["Customers"] = _custService.GetAll();
+
+			return View();
+		}
+
+		/// <summary>
+		/// Gets the About Page.
+		/// </summary>
+		public ActionResult About()
+		{
+			return View();
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using ValteRo.Domain.Repository;
+
+namespace ValteRo.Application.Impl
+{
+    public class ApplicationController
+    {
+        IRepositoryContext _repositoryContext;
+
+
+        public ApplicationController(IRepositoryContext repositoryContext)
+        {
+            _repositoryContext = repositoryContext;
+        }
+
+        /// <summary>
+        /// Shuts down the shared repository context, so no unit of work or repository using it
+        /// should run afterwards.
+        /// </summary>
+        public void Terminate()
+        {
+            _repositoryContext.Terminate();
+        }
+
+    }
+}

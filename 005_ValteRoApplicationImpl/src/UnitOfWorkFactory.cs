@@ -1,0 +1,17 @@
+using ValteRo.Application.Interfaces;
+using Microsoft.Practices.ServiceLocation;
+
+namespace ValteRo.Application.Impl
+{
+    public class UnitOfWorkFactory : IUnitOfWorkFactory
+    {
+        public IUnitOfWork Create()
+        {
+            // Each call resolves through the current service locator, so instance lifetime follows
+            // its registration.
+            var uow = ServiceLocator.Current.GetInstance<IUnitOfWork>();
+
+            return uow;
+        }
+    }
+}

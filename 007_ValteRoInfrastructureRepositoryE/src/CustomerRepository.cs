@@ -1,0 +1,23 @@
+using ValteRo.Domain.Model.Entities;
+using ValteRo.Domain.Repository;
+using System.Linq;
+
+namespace ValteRo.Infrastructure.Repository.EF
+{
+    public class CustomerRepository : GenericRepository<Customer>, ICustomerRepository
+    {
+        public Customer GetBestCustomer ()
+        {
+            var query = GetQuery();
+
+            // Matches on fixed first and last name values; FirstOrDefault returns null when no
+            // customer matches and picks an arbitrary one if several do.
+            var q = from c in query
+                    where c.FirstName == "Alex" &&
+                    c.LastName == "Sample"
+                    select c;
+
+            return q.FirstOrDefault();
+        }
+    }
+}
