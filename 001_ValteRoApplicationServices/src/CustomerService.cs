@@ -27,5 +27,10 @@ namespace ValteRo.Application.Services
         {
             return _customerRepository.GetAll();
         }
+
+        public void Add(Customer customer)
+        {
+            _customerRepository.Add(customer);
+        }
     }
 }

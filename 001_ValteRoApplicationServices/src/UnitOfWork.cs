@@ -22,5 +22,14 @@ namespace ValteRo.Application.Services
         {
             return _repositoryContext.SaveChanges();
         }
+
+        public void Commit()
+        {
+            SaveChanges();
+        }
+
+        public void Dispose()
+        {
+        }
     }
 }

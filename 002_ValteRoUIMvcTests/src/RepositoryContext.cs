@@ -5,8 +5,8 @@ using ValteRo.Domain.Model.Entities;
 namespace ValteRo.UI.Mvc.Tests
 {
     /// <summary>
-    /// In-memory context that cannot save, so any unit of work commit fails with
-    /// NotImplementedException.
+    /// In-memory context: the list holds every change already, so there is nothing to flush and a
+    /// unit of work commit saves nothing.
     /// </summary>
     public class RepositoryContext : IRepositoryContext
     {
@@ -14,7 +14,7 @@ namespace ValteRo.UI.Mvc.Tests
 
         public int SaveChanges()
         {
-            throw new NotImplementedException("Fail, need to implement SaveChanges for in memory repository");
+            return 0;
         }
 
         public void Terminate()

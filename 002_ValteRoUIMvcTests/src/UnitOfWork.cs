@@ -4,8 +4,8 @@ using ValteRo.Domain.Repository;
 namespace ValteRo.UI.Mvc.Tests
 {
     /// <summary>
-    /// Commit passes straight to the context's SaveChanges, so with the in-memory context any
-    /// commit throws.
+    /// Commit passes straight to the context's SaveChanges, which for the in-memory context has
+    /// nothing to flush.
     /// </summary>
     public class UnitOfWork : IUnitOfWork
     {

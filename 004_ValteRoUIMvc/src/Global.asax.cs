@@ -5,8 +5,8 @@ namespace ValteRo.UI.Mvc
     using System.Web.Mvc;
     using System.Web.Routing;
 
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using Microsoft.Practices.Unity.ServiceLocatorAdapter;
     using Microsoft.Practices.Unity.Configuration;
 

@@ -1,8 +1,9 @@
+using ValteRo.Application.Interfaces;
 using ValteRo.Domain.Repository;
 
 namespace ValteRo.Application.Impl
 {
-    public class ApplicationController
+    public class ApplicationController : IApplicationController
     {
         IRepositoryContext _repositoryContext;
 

@@ -1,5 +1,5 @@
 using ValteRo.Application.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace ValteRo.Application.Impl
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using ValteRo.Domain.Repository;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace ValteRo.Infrastructure.Repository.EF
 {

@@ -3,8 +3,9 @@ namespace ValteRo.UI.Mvc.Controllers
 	using System;
 	using System.Web;
 	using System.Web.Mvc;
+	using System.Web.Routing;
 
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 	
 	/// <summary>
 	/// IoCControllerFactory class
@@ -14,6 +15,7 @@ namespace ValteRo.UI.Mvc.Controllers
 		/// <summary>
 		/// Returns the controller instance for the specified controller type.
 		/// </summary>
+		/// <param name="requestContext">The context of the request, handed on to the default factory.</param>
 		/// <param name="controllerType">The controller type.</param>
 		/// <returns>A reference to an object that implements
 		/// the <see cref="T:System.Web.Mvc.IController" /> interface.</returns>
@@ -23,7 +25,7 @@ namespace ValteRo.UI.Mvc.Controllers
 		/// <exception cref="T:System.ArgumentException">
 		/// <paramref name="controllerType" /> cannot be assigned.
 		/// </exception>
-		protected override IController GetControllerInstance(Type controllerType)
+		protected override IController GetControllerInstance(RequestContext requestContext, Type controllerType)
 		{
 			// Any failure here, including the argument checks and a container that cannot resolve
 			// the type, falls back to the default factory's reflection-based creation.
@@ -45,7 +47,7 @@ namespace ValteRo.UI.Mvc.Controllers
 			}
 			catch (Exception)
 			{
-				return base.GetControllerInstance(controllerType);
+				return base.GetControllerInstance(requestContext, controllerType);
 			}
 		}
 	}

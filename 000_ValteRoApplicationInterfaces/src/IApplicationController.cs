@@ -1,0 +1,7 @@
+namespace ValteRo.Application.Interfaces
+{
+    public interface IApplicationController
+    {
+        void Terminate();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ValteRo.Application.Interfaces
+{
+    public interface IUnitOfWork : IDisposable
+    {
+        void Commit();
+    }
+}

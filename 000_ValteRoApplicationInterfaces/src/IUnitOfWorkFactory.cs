@@ -1,0 +1,7 @@
+namespace ValteRo.Application.Interfaces
+{
+    public interface IUnitOfWorkFactory
+    {
+        IUnitOfWork Create();
+    }
+}

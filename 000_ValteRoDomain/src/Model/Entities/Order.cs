@@ -1,0 +1,7 @@
+namespace ValteRo.Domain.Model.Entities
+{
+    public class Order : EntityBase
+    {
+        public int OrderID { get; set; }
+    }
+}
