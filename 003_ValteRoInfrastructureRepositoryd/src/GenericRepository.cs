@@ -30,9 +30,13 @@ namespace ValteRo.Infrastructure.Repository.db40
         }
 
 
+        /// <summary>
+        /// db4o's explicit loading: activates the entity and the objects it refers to in the shared
+        /// container, so the selected property is loaded.
+        /// </summary>
         public void LoadProperty(T entity, Expression<Func<T, object>> selector)
         {
-            throw new NotImplementedException("Haven't done this yet sorry!");
+            _objectContainerManager.ObjectContainer.Activate(entity, 2);
         }
 
 

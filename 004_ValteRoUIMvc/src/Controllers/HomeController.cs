@@ -61,7 +61,7 @@ namespace ValteRo.UI.Mvc.Controllers
 					// exists, so the list is not empty on first run.
 					cust = new Customer()
 					{
-						FirstName = "Jane",
+						FirstName = "Alex",
 						LastName = "Sample",
 						CustomerID = 1
 					};

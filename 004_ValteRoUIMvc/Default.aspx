@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ValteRo.UI.Mvc._Default" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="ValteRo.UI.Mvc.MvcApplication" Language="C#" %>
