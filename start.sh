@@ -9,8 +9,9 @@ site=$top/004_ValteRoUIMvc
 dotnet build -v q -nologo "$site/ValteRo.UI.Mvc.csproj"
 run=$(mktemp -d)
 sed "s|@PORT@|$port|; s|@FCGI@|$fcgi|; s|@SITE@|$site|; s|@RUN@|$run|" "$top/nginx.conf" > "$run/nginx.conf"
-# the host starts in the site folder, so the relative db40.path lands there
+# the host starts in the site folder, so the relative db40.path and the SQLite file land there
 cd "$site"
+[ -f valtero.db ] || sqlite3 valtero.db < "$top/007_ValteRoInfrastructureRepositoryE/Model/ValteRo.sql"
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgi &
 host=$!
 trap 'kill $host 2>/dev/null' EXIT

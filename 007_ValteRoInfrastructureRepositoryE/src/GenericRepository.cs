@@ -26,7 +26,7 @@ namespace ValteRo.Infrastructure.Repository.EF
 
         public T Load(Expression<Func<T, bool>> whereCondition)
         {
-            return default(T);
+            return GetQuery().Where(whereCondition).FirstOrDefault();
         }
 
         public IQueryable<T> GetQuery()
