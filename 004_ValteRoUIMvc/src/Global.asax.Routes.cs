@@ -7,8 +7,6 @@ namespace ValteRo.UI.Mvc
     {
         public static void RegisterRoutes(RouteCollection routes)
         {
-            routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
-
             routes.MapRoute(
                 "Default",
                 "{controller}/{action}/{id}",
