@@ -120,7 +120,7 @@ namespace ValteRo.Infrastructure.Repository.EF
             ObjectContext objectContext = null;
 
             // A thread without a name gets a fresh GUID name, and no lookup is made since nothing
-            // could be stored under the new name yet. The name is then also the storage key.
+            // could be stored under the new name yet. The name is then also part of the storage key.
             if (Thread.CurrentThread.Name == null)
             {
                 Thread.CurrentThread.Name = System.Guid.NewGuid().ToString();
@@ -206,12 +206,14 @@ namespace ValteRo.Infrastructure.Repository.EF
         #endregion
 
         /// <summary>
-        /// Depends on GetCurrentThreadObjectContext having given the thread a name first; it is
-        /// always called before a store through GetObjectContext.
+        /// Names a thread that has no name yet, as GetCurrentThreadObjectContext does; the thread's id
+        /// keeps two running threads of one name apart.
         /// </summary>
         private static string BuildContextThreadName()
         {
-            return Thread.CurrentThread.Name;
+            if (Thread.CurrentThread.Name == null)
+                Thread.CurrentThread.Name = System.Guid.NewGuid().ToString();
+            return Thread.CurrentThread.Name + "#" + Thread.CurrentThread.ManagedThreadId;
         }
 
         private static string BuildHttpContextName()
