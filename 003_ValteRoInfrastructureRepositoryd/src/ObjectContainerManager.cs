@@ -10,6 +10,8 @@ namespace ValteRo.Infrastructure.Repository.db40
         /// </summary>
         private static IObjectContainer _objectContainer;
 
+        private static readonly object _openLock = new object();
+
         public ObjectContainerManager()
         {
         }
@@ -19,10 +21,13 @@ namespace ValteRo.Infrastructure.Repository.db40
             get
             {
                 // Opened lazily on first access, using the "db40.path" app setting as the file
-                // path.
-                if (_objectContainer == null)
+                // path; the lock lets only one of two first requests open it.
+                lock (_openLock)
                 {
-                    _objectContainer = Db4oFactory.OpenFile(ConfigurationSettings.AppSettings["db40.path"]);
+                    if (_objectContainer == null)
+                    {
+                        _objectContainer = Db4oFactory.OpenFile(ConfigurationSettings.AppSettings["db40.path"]);
+                    }
                 }
 
                 return _objectContainer;

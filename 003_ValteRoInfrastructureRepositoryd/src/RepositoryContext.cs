@@ -13,8 +13,8 @@ namespace ValteRo.Infrastructure.Repository.db40
         }
 
         /// <summary>
-        /// Returns 0 when the commit succeeds and -1 when it throws; the exception itself is
-        /// discarded.
+        /// Returns 0 when the commit succeeds; when it throws, the pending changes are rolled back and
+        /// -1 is returned.
         /// </summary>
         public int SaveChanges()
         {
@@ -25,6 +25,7 @@ namespace ValteRo.Infrastructure.Repository.db40
             }
             catch (Exception)
             {
+                _objectContainerManager.ObjectContainer.Rollback();
                 return -1;
             }
         }
