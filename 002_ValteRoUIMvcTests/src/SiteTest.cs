@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -39,8 +40,10 @@ namespace ValteRo.UI.Mvc.Tests
             new ObjectContainerManager().ObjectContainer = Db4oEmbedded.OpenFile(file);
             var factory = new ControllerFactory();
 
-            List<Customer> first = Index(factory);
-            DateTime seeded = first.Single().LastUpdatedOn;
+            // Four first visits at once: one seeds the customer, the others update it.
+            var first = new List<Customer>[4];
+            Parallel.For(0, 4, i => first[i] = Index(factory));
+            DateTime seeded = first.Max(visit => visit.Single().LastUpdatedOn);
             List<Customer> second = Index(factory);
 
             Assert.AreEqual("Alex Sample", second.Single().FirstName + " " + second.Single().LastName);

@@ -20,6 +20,11 @@ namespace ValteRo.UI.Mvc.Controllers
 		/// </summary>
 		private readonly ICustomerService _custService;
 
+		/// <summary>
+		/// Lets one request at a time look for the best customer and seed it
+		/// </summary>
+		private static readonly object _seedLock = new object();
+
 		#endregion Fields
 
 		#region Constructor
@@ -44,7 +49,8 @@ namespace ValteRo.UI.Mvc.Controllers
 		{
 			this.ViewData["Message"] = "Welcome to ValteRo, powered by ASP.NET MVC and db4o";
 
-			// Add a new customer and update last updated date
+			// Add a new customer and update last updated date; two first requests seed one customer
+			lock (_seedLock)
 			using (var uow = this.UnitOfWorkFactory.Create())
 			{
 				// The change to an existing customer and the insert of a new one are both
