@@ -5,13 +5,13 @@ set -euo pipefail
 top=$(cd "$(dirname "$0")" && pwd)
 port=${1:-${PORT:-8080}}
 fcgi=$((port + 1))
-site=$top/004_ValteRoUIMvc
+site=$top/ValteRo.UI.Mvc
 dotnet build -v q -nologo "$site/ValteRo.UI.Mvc.csproj"
 run=$(mktemp -d)
 sed "s|@PORT@|$port|; s|@FCGI@|$fcgi|; s|@SITE@|$site|; s|@RUN@|$run|" "$top/nginx.conf" > "$run/nginx.conf"
 # the host starts in the site folder, so the relative db40.path and the SQLite file land there
 cd "$site"
-[ -f valtero.db ] || sqlite3 valtero.db < "$top/007_ValteRoInfrastructureRepositoryE/Model/ValteRo.sql"
+[ -f valtero.db ] || sqlite3 valtero.db < "$top/ValteRo.Infrastructure.Repository.EF/Model/ValteRo.sql"
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgi &
 host=$!
 trap 'kill $host 2>/dev/null' EXIT
