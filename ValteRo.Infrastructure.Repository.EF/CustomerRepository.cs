@@ -8,11 +8,9 @@ namespace ValteRo.Infrastructure.Repository.EF
     {
         public Customer GetBestCustomer ()
         {
-            var query = GetQuery();
-
             // Matches on fixed first and last name values; FirstOrDefault returns null when no
             // customer matches and picks an arbitrary one if several do.
-            var q = from c in query
+            var q = from c in GetQuery()
                     where c.FirstName == "Alex" &&
                     c.LastName == "Sample"
                     select c;

@@ -50,7 +50,7 @@ namespace ValteRo.Infrastructure.Repository.EF
         {
             // Entity sets are named after the root entity class below EntityBase, so a derived
             // type is added to its root's set rather than a set of its own name.
-            this.ObjectContext.AddObject(GenericRepository<T>.GetBaseType(typeof(T)).Name.ToString(), entity);
+            this.ObjectContext.AddObject(GetBaseType(typeof(T)).Name, entity);
         }
 
         public void Delete(T entity)
@@ -87,9 +87,8 @@ namespace ValteRo.Infrastructure.Repository.EF
         private static bool HasBaseType(Type type, out Type baseType)
         {
             // Returns true only when the type sits deeper than one level under EntityBase.
-            Type t = type;
             baseType = GetBaseType(type);
-            return baseType != t;
+            return baseType != type;
         }
     }
 }
