@@ -132,25 +132,9 @@ namespace ValteRo.Infrastructure.Repository.EF
              **/
             else
             {
-                object leaObjContext = null;
-                bool lockTaken = false;
-
-                try
+                lock (_threadObjectContexts.SyncRoot)
                 {
-                    // The lockTaken form guarantees Exit runs only if Enter actually took the
-                    // lock, even when an exception interrupts acquisition.
-                    System.Threading.Monitor.Enter(_threadObjectContexts.SyncRoot, ref lockTaken);
-                    leaObjContext = _threadObjectContexts[BuildContextThreadName()];
-                }
-                finally
-                {
-                    if (lockTaken)
-                        System.Threading.Monitor.Exit(_threadObjectContexts.SyncRoot);
-                }
-
-                if (null != leaObjContext)
-                {
-                    objectContext = (ObjectContext)leaObjContext;
+                    objectContext = (ObjectContext)_threadObjectContexts[BuildContextThreadName()];
                 }
             }
 
@@ -159,20 +143,12 @@ namespace ValteRo.Infrastructure.Repository.EF
         
         private static void StoreCurrentThreadObjectContext(ObjectContext objectContext)
         {
-            bool lockTaken = false;
-            
-            try
+            lock (_threadObjectContexts.SyncRoot)
             {
-                System.Threading.Monitor.Enter(_threadObjectContexts.SyncRoot, ref lockTaken);
                 if (_threadObjectContexts.Contains(BuildContextThreadName()))
                     _threadObjectContexts[BuildContextThreadName()] = objectContext;
                 else
                     _threadObjectContexts.Add(BuildContextThreadName(), objectContext);
-            }
-            finally
-            {
-                if (lockTaken)
-                    System.Threading.Monitor.Exit(_threadObjectContexts.SyncRoot);
             }
         }
 
@@ -180,11 +156,8 @@ namespace ValteRo.Infrastructure.Repository.EF
         {
             ObjectContext objContext;
 
-            bool lockTaken = false;
-            try
+            lock (_threadObjectContexts.SyncRoot)
             {
-                System.Threading.Monitor.Enter(_threadObjectContexts.SyncRoot, ref lockTaken);
-
                 if (_threadObjectContexts.Contains(BuildContextThreadName()))
                 {
                     objContext = (ObjectContext)_threadObjectContexts[BuildContextThreadName()];
@@ -196,11 +169,6 @@ namespace ValteRo.Infrastructure.Repository.EF
                     }
                     _threadObjectContexts.Remove(BuildContextThreadName());
                 }
-            }
-            finally
-            {
-                if (lockTaken)
-                    System.Threading.Monitor.Exit(_threadObjectContexts.SyncRoot);
             }
         }
         #endregion
