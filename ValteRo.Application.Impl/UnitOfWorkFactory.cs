@@ -9,9 +9,7 @@ namespace ValteRo.Application.Impl
         {
             // Each call resolves through the current service locator, so instance lifetime follows
             // its registration.
-            var uow = ServiceLocator.Current.GetInstance<IUnitOfWork>();
-
-            return uow;
+            return ServiceLocator.Current.GetInstance<IUnitOfWork>();
         }
     }
 }
